@@ -62,6 +62,36 @@ public class PocketScale : System.Windows.Forms.Form
 
     private System.DateTime dtExpiredDate;
     private System.DateTime dtCurrentDate;
+
+    public PocketScale()
+    {
+        InitializeComponent();
+        for (int i = 0; i < asSrcScales.GetLength(0); i++)
+        {
+            cmbSrcScale.Items.Add(asSrcScales[i]);
+        }
+        for (int i = 0; i < asDestScales.GetLength(0); i++)
+        {
+            cmbDestScale.Items.Add(asDestScales[i]);
+        }
+        for (int i = 0; i < asNames.GetLength(0); i++)
+        {
+            cmbSrcType.Items.Add(asNames[i]);
+            cmbSrc1.Items.Add(asNames[i]);
+            cmbDest1.Items.Add(asNames[i]);
+        }
+        for (int i = 0; i < asDNames.GetLength(0); i++)
+        {
+            cmbDestType.Items.Add(asDNames[i]);
+        }
+        cmbSrcScale.SelectedIndex = 0;
+        cmbDestScale.SelectedIndex = 0;
+        cmbSrcType.SelectedIndex = 0;
+        cmbDestType.SelectedIndex = 0;
+        cmbSrc1.SelectedIndex = 0;
+        cmbDest1.SelectedIndex = 0;
+    }
+
     /// <summary>
     /// Clean up any resources being used.
     /// </summary>
