@@ -37,14 +37,14 @@ public class PocketScale : System.Windows.Forms.Form
                                        "1/45 Mini-G", "1/43.5", "1/40", "Swe 1/44", "1/38.1 (O27)", "1/35.5(O31.5)", "1/35", "1/32 O", "1/25 Spl"};
     private string[] asNames = {"mm", "cm", "m", "km", "inch", "ft", "yard", "mile"};
     /// <summary>
-    /// Millimetres per unit, in the same order as asDNames. For example, a foot is 25.4 * 12 =
+    /// Units per millimetre, the reciprocals of anValues, in the same order as asDNames.
+    /// </summary>
+    private double[] anDValues = {1, 0.1, 1.0 / 1000, 1.0 / (1000 * 1000), 1.0 / 25.4, 1.0 / (25.4 * 12), 1.0 / (25.4 * 36), 1.0 / (25.4 * 36 * 1760)};
+    /// <summary>
+    /// Millimetres per unit, in the same order as asNames. For example, a foot is 25.4 * 12 =
     /// 304.8 mm.
     /// </summary>
-    private double[] anDValues = {1, 10, 1000, 1000 * 1000, 25.4, 25.4 * 12, 25.4 * 36, 25.4 * 1760};
-    /// <summary>
-    /// Reciprocals of anDValues in the same order, giving units per millimetre.
-    /// </summary>
-    private double[] anValues = {1, 0.1, 1.0 / 1000, 1.0 / (1000 * 1000), 1.0 / 25.4, 1.0 / (25.4 * 12), 1.0 / (25.4 * 36), 1.0 / (25.4 * 1760)};
+    private double[] anValues = {1, 10, 1000, 1000 * 1000, 25.4, 25.4 * 12, 25.4 * 36, 25.4 * 36 * 1760};
     private string[] asDNames = { "mm", "cm", "m", "km", "inch", "ft", "yard", "mile" };
     private Microsoft.WindowsCE.Forms.InputPanel ip;
     private System.Windows.Forms.MenuItem menuItem3;
@@ -425,8 +425,7 @@ public class PocketScale : System.Windows.Forms.Form
 
                 dDest = Convert.ToDouble(txtSrc.Text) * dSrcMul * dSrcScale;
                 // Worked ratio with both units in mm: 100 * 160 / 87 ≈ 183.9% for 1/160 to 1/87.
-                // The destination unit goes through the first-multiplier table here, not the
-                // second.
+                // Both units go through millimetres per unit here.
                 dPercent = 100 * Convert.ToDouble((dSrcScale * dSrcMul) / (myGetFirstMultiplier(cmbDestType.Text) * dDestScale));
 
                 lPercent.Text = "Conversion percent: " + Convert.ToString(dPercent) + "%";
@@ -491,7 +490,7 @@ public class PocketScale : System.Windows.Forms.Form
     }
 
     /// <summary>
-    /// Looks up units per millimetre for a unit name. asNames and anValues must stay index-aligned.
+    /// Looks up millimetres per unit for a unit name. asNames and anValues must stay index-aligned.
     /// An unknown name falls back to 1.0, the same as mm.
     /// </summary>
     private double myGetFirstMultiplier(string sText)
@@ -508,7 +507,7 @@ public class PocketScale : System.Windows.Forms.Form
 
 
     /// <summary>
-    /// Looks up millimetres per unit, the reciprocal of anValues, through asDNames and anDValues,
+    /// Looks up units per millimetre, the reciprocal of anValues, through asDNames and anDValues,
     /// which must also stay index-aligned.
     /// </summary>
     private double myGetSecondMultiplier(string sText)
@@ -524,13 +523,14 @@ public class PocketScale : System.Windows.Forms.Form
     }
 
     /// <summary>
-    /// Drops the first two characters, so every scale entry must begin with "1/". For example,
-    /// "1/2000" gives 2000. Text that is too short or not numeric throws, and the caller catches
-    /// it.
+    /// Reads the number after the last '/' up to the first character that is neither a digit nor
+    /// '.', so "1/2000" gives 2000 and "Swe 1/44" gives 44. Text with no number there throws, and
+    /// the caller catches it.
     /// </summary>
     private double myGetScale(string sText)
     {
-        return Convert.ToDouble(sText.Substring(2));
+        string sNumber = System.Text.RegularExpressions.Regex.Match(sText.Substring(sText.LastIndexOf('/') + 1), "^[0-9.]*").Value;
+        return Convert.ToDouble(sNumber, System.Globalization.CultureInfo.InvariantCulture);
     }
     
 	private void menuItem1_Click(object sender, System.EventArgs e)
@@ -596,7 +596,7 @@ public class PocketScale : System.Windows.Forms.Form
             && e.KeyChar!=Convert.ToChar("7")
             && e.KeyChar!=Convert.ToChar("8")
             && e.KeyChar!=Convert.ToChar("9")
-            && e.KeyChar!=Convert.ToChar(","))
+            && e.KeyChar!=Convert.ToChar(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator))
             {
                 e.Handled=true;
             }
