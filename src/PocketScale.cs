@@ -596,7 +596,8 @@ public class PocketScale : System.Windows.Forms.Form
             && e.KeyChar!=Convert.ToChar("7")
             && e.KeyChar!=Convert.ToChar("8")
             && e.KeyChar!=Convert.ToChar("9")
-            && e.KeyChar!=Convert.ToChar(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator))
+            && e.KeyChar!=Convert.ToChar(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator)
+            && e.KeyChar!=Convert.ToChar("\b"))
             {
                 e.Handled=true;
             }

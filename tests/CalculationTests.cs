@@ -67,12 +67,12 @@ public class CalculationTests
     }
 
     [Fact]
-    public void SourceKeys_LetDigitsAndTheDecimalSeparatorThrough()
+    public void SourceKeys_LetDigitsTheDecimalSeparatorAndBackspaceThrough()
     {
         using (var form = new PocketScale.PocketScale())
         {
             TextBox src = Private.Get<TextBox>(form, "txtSrc");
-            foreach (char key in new[] { '7', NumberFormatInfo.CurrentInfo.NumberDecimalSeparator[0], 'a' })
+            foreach (char key in new[] { '7', NumberFormatInfo.CurrentInfo.NumberDecimalSeparator[0], '\b', 'a' })
             {
                 var press = new KeyPressEventArgs(key);
                 Private.Call(src, "OnKeyPress", press);
