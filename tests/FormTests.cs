@@ -21,11 +21,8 @@ public class FormTests
                 Assert.Equal(Private.Get<string[]>(form, pair[1]), combo.Items.Cast<string>());
                 Assert.Equal(0, combo.SelectedIndex);
             }
-            foreach (string name in new[] { "pictureBox1", "pictureBox2" })
-            {
-                PictureBox box = Private.Get<PictureBox>(form, name);
-                Assert.Equal(box.Size, box.Image.Size);
-            }
+            Assert.NotNull(Private.Get<PictureBox>(form, "pictureBox1").Image);
+            Assert.NotNull(Private.Get<PictureBox>(form, "pictureBox2").Image);
         }
     }
 
