@@ -426,11 +426,11 @@ public class PocketScale : System.Windows.Forms.Form
                 dDest = Convert.ToDouble(txtSrc.Text) * dSrcMul * dSrcScale;
                 // Worked ratio with both units in mm: 100 * 160 / 87 ≈ 183.9% for 1/160 to 1/87.
                 // Both units go through millimetres per unit here.
-                dPercent = 100 * Convert.ToDouble((dSrcScale * dSrcMul) / (myGetFirstMultiplier(cmbDestType.Text) * dDestScale));
+                dPercent = 100 * ((dSrcScale * dSrcMul) / (myGetFirstMultiplier(cmbDestType.Text) * dDestScale));
 
                 lPercent.Text = "Conversion percent: " + Convert.ToString(dPercent) + "%";
 
-                dDest = dDest / Convert.ToDouble(dDestScale);
+                dDest = dDest / dDestScale;
                 dDest = dDest * dDestMul;
 
                 txtDest.Text = Convert.ToString(dDest);
@@ -484,7 +484,7 @@ public class PocketScale : System.Windows.Forms.Form
             // exception.
             dSscale = (dSrc * dSmul) / (dDest * dDmul);
             lScale.Text = "Scale: 1/" + Convert.ToString(dSscale);
-            dPercent = 100 / Convert.ToDouble(dSscale);
+            dPercent = 100 / dSscale;
             lPercent2.Text = "Conversion percent: " + Convert.ToString(dPercent) + "%";
         }
     }
