@@ -418,15 +418,15 @@ public class PocketScale : System.Windows.Forms.Form
         {
             try
             {
-                dSrcMul = this.myGetFirstMultiplier(cmbSrcType.Text);
+                dSrcMul = this.myGetMillimetresPerUnit(cmbSrcType.Text);
                 dSrcScale = this.myGetScale(cmbSrcScale.Text);
-                dDestMul = this.myGetSecondMultiplier(cmbDestType.Text);
+                dDestMul = this.myGetUnitsPerMillimetre(cmbDestType.Text);
                 dDestScale = this.myGetScale(cmbDestScale.Text);
 
                 dDest = Convert.ToDouble(txtSrc.Text) * dSrcMul * dSrcScale;
                 // Worked ratio with both units in mm: 100 * 160 / 87 ≈ 183.9% for 1/160 to 1/87.
                 // Both units go through millimetres per unit here.
-                dPercent = 100 * ((dSrcScale * dSrcMul) / (myGetFirstMultiplier(cmbDestType.Text) * dDestScale));
+                dPercent = 100 * ((dSrcScale * dSrcMul) / (myGetMillimetresPerUnit(cmbDestType.Text) * dDestScale));
 
                 lPercent.Text = "Conversion percent: " + Convert.ToString(dPercent) + "%";
 
@@ -477,8 +477,8 @@ public class PocketScale : System.Windows.Forms.Form
         if (txtSrc1.Text != "" && txtDest1.Text != "")
         {
             //Calculate conversion factor
-            dSmul = myGetFirstMultiplier(cmbSrc1.Text);
-            dDmul = myGetFirstMultiplier(cmbDest1.Text);
+            dSmul = myGetMillimetresPerUnit(cmbSrc1.Text);
+            dDmul = myGetMillimetresPerUnit(cmbDest1.Text);
             // With equal units, 8700 and 100 give 87, shown as "Scale: 1/87", and the percent is
             // 100 / 87 ≈ 1.15. A zero result length gives an infinite double here and no
             // exception.
@@ -493,7 +493,7 @@ public class PocketScale : System.Windows.Forms.Form
     /// Looks up millimetres per unit for a unit name. asNames and anValues must stay index-aligned.
     /// An unknown name falls back to 1.0, the same as mm.
     /// </summary>
-    private double myGetFirstMultiplier(string sText)
+    private double myGetMillimetresPerUnit(string sText)
     {
         for (int i = 0; i < asNames.GetLength(0); i++)
         {
@@ -510,7 +510,7 @@ public class PocketScale : System.Windows.Forms.Form
     /// Looks up units per millimetre, the reciprocal of anValues, through asDNames and anDValues,
     /// which must also stay index-aligned.
     /// </summary>
-    private double myGetSecondMultiplier(string sText)
+    private double myGetUnitsPerMillimetre(string sText)
     {
         for (int i = 0; i < asDNames.GetLength(0); i++)
         {
