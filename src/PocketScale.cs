@@ -54,7 +54,7 @@ public class PocketScale : System.Windows.Forms.Form
     private System.Windows.Forms.MainMenu mainMenu1;
     private System.Windows.Forms.MenuItem menuItem4;
     private System.Windows.Forms.MenuItem menuItem6;
-    private System.Windows.Forms.Label txtDest;
+    private System.Windows.Forms.Label lDest;
     private System.Windows.Forms.Label lScale;
     private System.Windows.Forms.PictureBox pictureBox2;
     private System.Windows.Forms.Label label6;
@@ -105,7 +105,7 @@ public class PocketScale : System.Windows.Forms.Form
         System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(PocketScale));
         this.tabMain = new System.Windows.Forms.TabControl();
         this.tabPage1 = new System.Windows.Forms.TabPage();
-        this.txtDest = new System.Windows.Forms.Label();
+        this.lDest = new System.Windows.Forms.Label();
         this.label1 = new System.Windows.Forms.Label();
         this.cmbDestType = new System.Windows.Forms.ComboBox();
         this.cmbSrcScale = new System.Windows.Forms.ComboBox();
@@ -150,7 +150,7 @@ public class PocketScale : System.Windows.Forms.Form
         // 
         // tabPage1
         // 
-        this.tabPage1.Controls.Add(this.txtDest);
+        this.tabPage1.Controls.Add(this.lDest);
         this.tabPage1.Controls.Add(this.label1);
         this.tabPage1.Controls.Add(this.cmbDestType);
         this.tabPage1.Controls.Add(this.cmbSrcScale);
@@ -163,10 +163,10 @@ public class PocketScale : System.Windows.Forms.Form
         this.tabPage1.Size = new System.Drawing.Size(232, 246);
         this.tabPage1.Text = "Values";
         // 
-        // txtDest
+        // lDest
         // 
-        this.txtDest.Location = new System.Drawing.Point(8, 96);
-        this.txtDest.Size = new System.Drawing.Size(216, 20);
+        this.lDest.Location = new System.Drawing.Point(8, 96);
+        this.lDest.Size = new System.Drawing.Size(216, 20);
         // 
         // label1
         // 
@@ -433,7 +433,7 @@ public class PocketScale : System.Windows.Forms.Form
                 dDest = dDest / dDestScale;
                 dDest = dDest * dDestMul;
 
-                txtDest.Text = Convert.ToString(dDest);
+                lDest.Text = Convert.ToString(dDest);
             }
             catch
             {

@@ -19,7 +19,7 @@ public class CalculationTests
         Pick(form, "cmbDestType", destType);
         Pick(form, "cmbDestScale", destScale);
         Private.Get<TextBox>(form, "txtSrc").Text = number;
-        return Private.Get<Label>(form, "txtDest").Text;
+        return Private.Get<Label>(form, "lDest").Text;
     }
 
     [Fact]
